@@ -33,6 +33,25 @@ namespace BriviLio.Model
         public System.Windows.Visibility LockType { get; set; } = System.Windows.Visibility.Visible;
     }
 
+    public class TopicModel
+    {
+        public int TopicID { get; set; }
+        public String TopicName { get; set; }
+        public String TopicNumber { get; set; }
+        public String TopicImagePath { get; set; }
+        public String VideoPath { get; set; }
+        public String SWFPath { get; set; }
+        public String PDFPath { get; set; }
+        /// <summary>
+        /// The three buttons start Collapsed; TopicViewModel shows those the topic has files for.
+        /// </summary>
+        public System.Windows.Visibility VButtonVisibility { get; set; } = System.Windows.Visibility.Collapsed;
+        public System.Windows.Visibility SButtonVisibility { get; set; } = System.Windows.Visibility.Collapsed;
+        public System.Windows.Visibility PButtonVisibility { get; set; } = System.Windows.Visibility.Collapsed;
+        public System.Windows.Media.Color TopicBackColor { get; set; }
+        public double MinimumWidth { get; set; }
+    }
+
     public class ChapterModel
     {
         public int ChapterID { get; set; }

@@ -23,6 +23,7 @@ namespace BriviLio.Models
     }
     public class StandardRel
     {
+        public StandardRel() { }
         public StandardRel(int _std, int _sub, string _stdcode)
         {
             this.StandardId = _std;

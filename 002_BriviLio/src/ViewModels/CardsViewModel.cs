@@ -1,7 +1,6 @@
 using BriviLio.Data;
 using ClassRoomUpdater;
 using BriviLio.Model;
-using BriviLio.Pages;
 using BriviLio.ViewModels;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;

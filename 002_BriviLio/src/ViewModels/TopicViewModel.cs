@@ -1,4 +1,4 @@
-using ClassRoomUpdater;
+using BriviLio.Lib;
 using BriviLio.Data;
 using Newtonsoft.Json;
 using System;

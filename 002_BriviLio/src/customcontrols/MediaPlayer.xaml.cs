@@ -15,6 +15,7 @@ namespace BriviLio.customcontrols
     using System.Windows.Forms;
 
     using BriviLio.Data;
+    using BriviLio.Lib;
 
     /// <summary>
     /// Interaction logic for MediaPlayer.xaml

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Windows;
-using ClassRoomUpdater;
+using BriviLio.Lib;
 
 namespace BriviLio.customcontrols
 {
