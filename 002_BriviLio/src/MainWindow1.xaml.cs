@@ -658,6 +658,9 @@ namespace BriviLio
 
         private void TopicCards_PDFClick(object sender, RoutedEventArgs e)
         {
+            TopicCards btn = (TopicCards)sender;
+            Button ss = (Button)btn.btnPanel.Children[2];
+            System.Diagnostics.Process.Start(checkPath(Convert.ToString(ss.Tag)));
         }
 
         #endregion
