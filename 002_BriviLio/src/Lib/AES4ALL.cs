@@ -22,9 +22,6 @@ namespace BriviLio.Lib
                     using (Rfc2898DeriveBytes derive = new Rfc2898DeriveBytes(License.EncryptionPassword, salt, 1000))
                     using (Aes aes = Aes.Create())
                     {
-                        aes.KeySize = 256;
-                        aes.Mode = CipherMode.CBC;
-                        aes.Padding = PaddingMode.PKCS7;
                         aes.Key = derive.GetBytes(32);
                         aes.IV = derive.GetBytes(16);
                         using (CryptoStream decrypted = new CryptoStream(input, aes.CreateDecryptor(), CryptoStreamMode.Read))
