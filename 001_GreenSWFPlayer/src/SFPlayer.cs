@@ -177,6 +177,7 @@ namespace Green_SWF_Player
 
         protected override void Dispose(bool disposing)
         {
+            HookManager.KeyDown -= gkh_KeyDown;
             if (disposing && components != null)
             {
                 components.Dispose();
