@@ -95,6 +95,17 @@ namespace Tests
             Assert.Equal(second, File.ReadAllBytes(targets[1]));
         }
 
+        [Fact]
+        public void EncryptedTextDecryptsToTheSameText()
+        {
+            using (Aes aes = Aes.Create())
+            {
+                // As AesString's own caller joins them.
+                string encrypted = AesString.Encrypt("Std 5 Science: Parmanu Ni Rachna", aes.Key, aes.IV);
+                Assert.Equal("Std 5 Science: Parmanu Ni Rachna", AesString.Decrypt(Convert.FromBase64String(encrypted), aes.Key, aes.IV));
+            }
+        }
+
         private static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);

@@ -400,13 +400,16 @@ namespace BriviLio
 
         private async Task<string> GetBMSList(string key)
         {
-            var client = new System.Net.Http.HttpClient();
-            string BaseAddress = string.Format(Settings.Default.URL + "web.ashx?reqt={0}", key);
-            var result = client.GetAsync(BaseAddress).Result;
+            using (var client = new System.Net.Http.HttpClient())
+            {
+                string BaseAddress = string.Format(Settings.Default.URL + "web.ashx?reqt={0}", key);
+                using (var result = client.GetAsync(BaseAddress).Result)
+                {
+                    string response = await result.Content.ReadAsStringAsync();
 
-            string response = await result.Content.ReadAsStringAsync();
-            
-            return response;
+                    return response;
+                }
+            }
 
         }
         private void Button_Click(object sender, RoutedEventArgs e)
@@ -615,7 +618,7 @@ namespace BriviLio
             try {
                 w.ShowDialog();
             }
-            catch(Exception) { }
+            catch(Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
             this.Visibility = Visibility.Visible;
         }
 

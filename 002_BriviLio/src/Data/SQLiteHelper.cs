@@ -41,11 +41,15 @@ namespace BriviLio.Data
                 myCommand.CommandText = sCmd;
                 myCommand.CommandType = CommandType.Text;
                 SQLiteDataReader myReader = myCommand.ExecuteReader();
-                connection.Close();
+                myReader.Close();
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 
@@ -61,11 +65,15 @@ namespace BriviLio.Data
                 myCommand.CommandText = sCmd;
                 myCommand.CommandType = CommandType.Text;
                 SQLiteDataReader myReader = myCommand.ExecuteReader();
-                licconnection.Close();
+                myReader.Close();
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                licconnection.Close();
             }
         }
 
@@ -80,13 +88,16 @@ namespace BriviLio.Data
                 SQLiteDataAdapter myAdapter = new SQLiteDataAdapter(myCommand);
                 DataSet myDataSet = new DataSet();
                 myAdapter.Fill(myDataSet);
-                connection.Close();
                 return myDataSet.Tables.Count > 0 ? myDataSet.Tables[0] : null; ;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
                 throw;
+            }
+            finally
+            {
+                connection.Close();
             }
         }
         public DataTable GetLICData(string sQuery)
@@ -100,13 +111,16 @@ namespace BriviLio.Data
                 SQLiteDataAdapter myAdapter = new SQLiteDataAdapter(myCommand);
                 DataSet myDataSet = new DataSet();
                 myAdapter.Fill(myDataSet);
-                licconnection.Close();
                 return myDataSet.Tables.Count > 0 ? myDataSet.Tables[0] : null; ;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
                 throw;
+            }
+            finally
+            {
+                licconnection.Close();
             }
         }
     }

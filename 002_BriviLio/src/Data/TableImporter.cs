@@ -64,7 +64,7 @@ namespace BriviLio.Data
                 SqlCommand command = new SqlCommand("SELECT TOP 0 * FROM " + tableName, mssqlConnection);
                 SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
 
-                DataTable dataTable = new DataTable();
+                DataTable dataTable = new DataTable(tableName);
                 dataAdapter.FillSchema(dataTable, SchemaType.Source);
 
                 return dataTable;
@@ -101,7 +101,7 @@ namespace BriviLio.Data
 
         private string GetSqlType(Type dataType)
         {
-            if (dataType == typeof(int))
+            if (dataType == typeof(int) || dataType == typeof(long) || dataType == typeof(short) || dataType == typeof(byte))
             {
                 return "INTEGER";
             }
@@ -109,7 +109,7 @@ namespace BriviLio.Data
             {
                 return "TEXT";
             }
-            else if (dataType == typeof(double))
+            else if (dataType == typeof(double) || dataType == typeof(decimal) || dataType == typeof(float))
             {
                 return "REAL";
             }
@@ -153,6 +153,7 @@ namespace BriviLio.Data
 
                 foreach (DataRow row in dataTable.Rows)
                 {
+                    command.Parameters.Clear();
                     command.CommandText = GetInsertOrUpdateSql(tableName, schemaTable, row, command);
                     command.ExecuteNonQuery();
                 }

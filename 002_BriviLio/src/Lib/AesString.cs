@@ -21,7 +21,7 @@ namespace BriviLio.Lib
                     Console.WriteLine("Encrypted data: " + encrypted);
 
                     // Decrypt the bytes to a string.    
-                    string decrypted = Decrypt(UTF8Encoding.UTF8.GetBytes(encrypted), aes.Key, aes.IV);
+                    string decrypted = Decrypt(Convert.FromBase64String(encrypted), aes.Key, aes.IV);
 
                     //Print decrypted string.    
                     Console.WriteLine("Decrypted data: " + decrypted);
@@ -55,7 +55,7 @@ namespace BriviLio.Lib
                         // Create StreamWriter and write data to a stream    
                         using (StreamWriter sw = new StreamWriter(cs))
                             sw.Write(plainText);
-                        encrypted = UTF8Encoding.UTF8.GetString(ms.ToArray());
+                        encrypted = Convert.ToBase64String(ms.ToArray());
                     }
                 }
             }

@@ -78,29 +78,36 @@ namespace BriviLio.ViewModels
 
         async void BuildChapterViewModel(int subjectid, BitmapSource source = null, Visibility lockType = Visibility.Hidden)
         {
-            if (NetworkStatus.IsAvailable)
+            try
             {
-                if (NetworkStatus.CheckForInternetConnection()) {
-                    TableImporter ti = new TableImporter();
-                    _dataTable = await GetDataUpdate("Chapter", subjectid);
-                    // Deletes only when the service returned rows, so an empty reply keeps the
-                    // local chapters. The delete covers the same set the constructor queries, and
-                    // the import then writes the fresh rows.
-                    if (_dataTable.Rows.Count > 0)
-                    {
-                        SQLiteHelper dbHelperSubject = new SQLiteHelper();
-                        dbHelperSubject.runCmd("Delete From ChapterMaster Where SubjectStandardId =" + Convert.ToString(subjectid) + " and chapterid in(select mfchapterid from mediafilemaster where filetype = 4)");
-                    }
-                    ti.ImportSQLiteTable("ChapterMaster", _dataTable);
+                if (NetworkStatus.IsAvailable)
+                {
+                    if (NetworkStatus.CheckForInternetConnection()) {
+                        TableImporter ti = new TableImporter();
+                        _dataTable = await GetDataUpdate("Chapter", subjectid);
+                        // Deletes only when the service returned rows, so an empty reply keeps the
+                        // local chapters. The delete covers the same set the constructor queries, and
+                        // the import then writes the fresh rows.
+                        if (_dataTable.Rows.Count > 0)
+                        {
+                            SQLiteHelper dbHelperSubject = new SQLiteHelper();
+                            dbHelperSubject.runCmd("Delete From ChapterMaster Where SubjectStandardId =" + Convert.ToString(subjectid) + " and chapterid in(select mfchapterid from mediafilemaster where filetype = 4)");
+                        }
+                        ti.ImportSQLiteTable("ChapterMaster", _dataTable);
 
-                    // One request per chapter, made in sequence. Media is fetched by chapter ID,
-                    // not by subject ID.
-                    foreach (DataRow row in _dataTable.Rows)
-                    {
-                        DataTable dtMedia = await GetDataUpdate("Media", Convert.ToInt32(row["ChapterId"]));
-                        ti.ImportSQLiteTable("MediaFileMaster", dtMedia);
+                        // One request per chapter, made in sequence. Media is fetched by chapter ID,
+                        // not by subject ID.
+                        foreach (DataRow row in _dataTable.Rows)
+                        {
+                            DataTable dtMedia = await GetDataUpdate("Media", Convert.ToInt32(row["ChapterId"]));
+                            ti.ImportSQLiteTable("MediaFileMaster", dtMedia);
+                        }
                     }
                 }
+            }
+            catch (Exception)
+            {
+                // A failed refresh keeps the local chapters.
             }
         }
 
@@ -114,10 +121,11 @@ namespace BriviLio.ViewModels
             using (HttpClient client = new HttpClient())
             {
                 HttpResponseMessage response = await client.GetAsync(baseAddress);
+                response.EnsureSuccessStatusCode();
                 var jString = await response.Content.ReadAsStringAsync();
                 // Expects the body to be a JSON array of row objects, which Newtonsoft maps to
-                // DataTable columns.
-                return (DataTable)JsonConvert.DeserializeObject(jString, typeof(DataTable));
+                // DataTable columns. An empty or null body gives an empty table.
+                return (DataTable)JsonConvert.DeserializeObject(jString, typeof(DataTable)) ?? new DataTable();
             }
         }
 
@@ -170,11 +178,10 @@ namespace BriviLio.ViewModels
             {
                 try
                 {
-                    var cb = new CroppedBitmap(source, new Int32Rect(x, y, 1, 1));
+                    var cb = new FormatConvertedBitmap(new CroppedBitmap(source, new Int32Rect(x, y, 1, 1)), PixelFormats.Bgra32, null, 0);
                     var pixels = new byte[4];
                     cb.CopyPixels(pixels, 4, 0);
-                    // CopyPixels keeps the source's own format. Indices 2, 1, 0 treat it as 32-bit
-                    // BGRA, so red is byte 2 and alpha is dropped.
+                    // The pixel is converted to 32-bit BGRA, so red is byte 2 and alpha is dropped.
                     color = Color.FromRgb(pixels[2], pixels[1], pixels[0]);
                 }
                 catch (Exception)

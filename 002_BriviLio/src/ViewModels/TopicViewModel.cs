@@ -66,29 +66,36 @@ namespace BriviLio.ViewModels
 
         private async void BuildTopicViewModel(int ChapterID)
         {
-            if (NetworkStatus.IsAvailable)
+            try
             {
-                if (NetworkStatus.CheckForInternetConnection())
+                if (NetworkStatus.IsAvailable)
                 {
-                    TableImporter ti = new TableImporter();
-                    DataTable _dataTable = await this.GetDataUpdate("Topic", ChapterID);
-                    if (_dataTable.Rows.Count > 0)
+                    if (NetworkStatus.CheckForInternetConnection())
                     {
-                        SQLiteHelper _sqliteHelper = new SQLiteHelper();
-                        _sqliteHelper.runCmd("Delete From TopicMaster Where ChapterID =" + Convert.ToString(ChapterID) + " and topicid in(select mfchapterid from mediafilemaster where filetype = 4)");
-
-                        ti.ImportSQLiteTable("TopicMaster", _dataTable);
-
-                        _dataTable = await this.GetDataUpdate("Media", ChapterID);
+                        TableImporter ti = new TableImporter();
+                        DataTable _dataTable = await this.GetDataUpdate("Topic", ChapterID);
                         if (_dataTable.Rows.Count > 0)
                         {
-                            _sqliteHelper.runCmd("Delete From MediaFileMaster Where MFChapterID =" + Convert.ToString(ChapterID) + " and filetype = 4");
-                            ti.ImportSQLiteTable("MediaFileMaster", _dataTable);
+                            SQLiteHelper _sqliteHelper = new SQLiteHelper();
+                            _sqliteHelper.runCmd("Delete From TopicMaster Where ChapterID =" + Convert.ToString(ChapterID) + " and topicid in(select mftopicid from mediafilemaster where filetype = 4)");
+
+                            ti.ImportSQLiteTable("TopicMaster", _dataTable);
+
+                            _dataTable = await this.GetDataUpdate("Media", ChapterID);
+                            if (_dataTable.Rows.Count > 0)
+                            {
+                                _sqliteHelper.runCmd("Delete From MediaFileMaster Where MFChapterID =" + Convert.ToString(ChapterID) + " and filetype = 4");
+                                ti.ImportSQLiteTable("MediaFileMaster", _dataTable);
+                            }
+
+
                         }
-
-
                     }
                 }
+            }
+            catch (Exception)
+            {
+                // A failed refresh keeps the local topics.
             }
         }
 
@@ -99,9 +106,10 @@ namespace BriviLio.ViewModels
             using (HttpClient client = new HttpClient())
             {
                 HttpResponseMessage result = await client.GetAsync(baseAddress);
+                result.EnsureSuccessStatusCode();
                 string jString = await result.Content.ReadAsStringAsync();
 
-                return (DataTable)JsonConvert.DeserializeObject(jString, typeof(DataTable));
+                return (DataTable)JsonConvert.DeserializeObject(jString, typeof(DataTable)) ?? new DataTable();
             }
         }
 

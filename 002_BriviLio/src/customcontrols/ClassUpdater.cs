@@ -21,6 +21,7 @@ namespace BriviLio.customcontrols
             set
             {
                 _IsUpdateAvailable = value;
+                this.uc_Updater1.IsUpdateAvailable = value;
             }
         }
 

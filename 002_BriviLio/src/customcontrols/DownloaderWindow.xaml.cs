@@ -63,6 +63,9 @@ namespace BriviLio.customcontrols
         {
             double bytesIn = double.Parse(e.BytesReceived.ToString());
             double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+            // An unknown or zero size leaves the bar as it is.
+            if (totalBytes <= 0)
+                return;
             // For example, 512 of 2048 bytes gives 25, which is truncated before it is shown.
             double percentage = bytesIn / totalBytes * 100;
             pb1.Value = int.Parse(System.Math.Truncate(percentage).ToString());
@@ -70,8 +73,9 @@ namespace BriviLio.customcontrols
 
         private void DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            // Closes the window however the download ended, whether it completed, failed or was
-            // cancelled.
+            // Closes the window however the download ended; a failure is shown first.
+            if (e.Error != null)
+                System.Windows.Forms.MessageBox.Show(e.Error.Message);
             this.Close();
         }
     }

@@ -30,6 +30,8 @@ namespace BriviLio.customcontrols
 
         private System.Windows.Forms.Timer timer1;
 
+        private System.Windows.Threading.DispatcherTimer timer;
+
         public event RoutedEventHandler MediaClosed;
 
         /// <summary>
@@ -50,7 +52,7 @@ namespace BriviLio.customcontrols
             this.timer1 = new System.Windows.Forms.Timer();
             this.timer1.Enabled = false;
             this.timer1.Tick += new System.EventHandler(this.Timer1_Tick);
-            System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
+            timer = new System.Windows.Threading.DispatcherTimer();
             timer.Interval = TimeSpan.FromSeconds(1);
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
@@ -98,7 +100,7 @@ namespace BriviLio.customcontrols
         public void LoadMedia(int TopicID)
         {
             DataTable dt = this.helper.GetData(string.Format("select TopicID from topicmaster where ChapterID = (Select chapterid from TopicMaster where TopicID = {0}) and " +
-                "  TopicNumber >=Cast((Select TopicNumber from topicmaster where topicid = {0}) as Integer) order by Cast((Select TopicNumber from topicmaster where topicid = {0}) as Integer)", TopicID));
+                "  TopicNumber >=Cast((Select TopicNumber from topicmaster where topicid = {0}) as Integer) order by Cast(TopicNumber as Integer)", TopicID));
             mediaList= new List<mediacontent>();
             
             currentMedia = 0;
@@ -119,7 +121,8 @@ namespace BriviLio.customcontrols
             }
 
             mediaElement1.MediaEnded += MediaElement1_MediaEnded;
-            LoadCurrentMedia(currentMedia);
+            if (mediaList.Count > 0)
+                LoadCurrentMedia(currentMedia);
         }
         
         private void MediaElement1_MediaEnded(object sender, RoutedEventArgs e)
@@ -205,7 +208,9 @@ namespace BriviLio.customcontrols
             var _filename = new FileInfo(MediaPath).Name;
             if (System.IO.File.Exists(MediaPath.Replace("/", "\\")))
             {
-                mediaElement1.Source = new Uri(MediaPath.Replace("/", "\\"));
+                string to = Path.GetTempPath() + Convert.ToString(currentMedia + 1) + ".mp4";
+                new AES4ALL().DecryptFile(new string[] { MediaPath.Replace("/", "\\") }, new string[] { to });
+                mediaElement1.Source = new Uri(to);
                 mediaElement1.Play();
             }
             else
@@ -250,6 +255,9 @@ namespace BriviLio.customcontrols
         {
             this.mediaElement1.Stop();
             this.mediaElement1.Source = null;
+            HookManager.KeyDown -= gkh_KeyDown;
+            timer.Stop();
+            MediaPath = null;
         }
 
         void startDownload(string mediapath,string filename)
@@ -268,7 +276,7 @@ namespace BriviLio.customcontrols
             WebClient client = new WebClient();
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(client_DownloadProgressChanged);
             client.DownloadFileCompleted += client_DownloadFileCompleted;
-            client.DownloadFileAsync(new Uri("http://datastore.example/content/en/" + mediapath), MediaPath);
+            client.DownloadFileAsync(new Uri("http://datastore.example/content/en/" + mediapath), MediaPath, MediaPath);
         }
 
         void DirectoryCreate(string destDirName, bool copySubDirs)
@@ -288,12 +296,27 @@ namespace BriviLio.customcontrols
 
             double bytesIn = double.Parse(e.BytesReceived.ToString());
             double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+            if (totalBytes <= 0)
+                return;
             double percentage = (bytesIn / totalBytes) * 100;
             this.pb1.Value = int.Parse(Math.Truncate(percentage).ToString());
         }
 
         private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // A failed download leaves no partial file. One that is no longer current is not played.
+            if ((e.Error != null || e.Cancelled) && File.Exists((string)e.UserState))
+                File.Delete((string)e.UserState);
+            if ((string)e.UserState != MediaPath)
+                return;
+            if (e.Error != null || e.Cancelled)
+            {
+                this.pb1.Visibility = Visibility.Hidden;
+                System.Windows.MessageBox.Show("Content could not be downloaded." + (e.Error != null ? "\n" + e.Error.Message : ""), "Download Failed");
+                if (MediaClosed != null)
+                    MediaClosed(this, new RoutedEventArgs());
+                return;
+            }
             AES4ALL enc = new AES4ALL();
             string to = Path.GetTempPath() + Convert.ToString(currentMedia + 1) + ".mp4";
             enc.DecryptFile(new string[] { MediaPath.Replace("/", "\\") }, new string[] { to });

@@ -44,12 +44,14 @@ namespace BriviLio.customcontrols
         public byte[] FileToByteArray(string fileName)
         {
             byte[] buff = null;
-            FileStream fs = new FileStream(fileName,
+            using (FileStream fs = new FileStream(fileName,
                                            FileMode.Open,
-                                           FileAccess.Read);
-            BinaryReader br = new BinaryReader(fs);
-            long numBytes = new FileInfo(fileName).Length;
-            buff = br.ReadBytes((int)numBytes);
+                                           FileAccess.Read))
+            using (BinaryReader br = new BinaryReader(fs))
+            {
+                long numBytes = new FileInfo(fileName).Length;
+                buff = br.ReadBytes((int)numBytes);
+            }
             return buff;
         }
 

@@ -52,6 +52,8 @@ namespace BriviLio.customcontrols
         {
             double bytesIn = double.Parse(e.BytesReceived.ToString());
             double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+            if (totalBytes <= 0)
+                return;
             double percentage = bytesIn / totalBytes * 100;
             pb1.Value = int.Parse(System.Math.Truncate(percentage).ToString());
         }
@@ -60,6 +62,15 @@ namespace BriviLio.customcontrols
         {
             FileInfo fi = new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SWFPath));
             string fileName = fi.Name;
+            if (e.Error != null || e.Cancelled)
+            {
+                pb1.Visibility = Visibility.Hidden;
+                // A failed download leaves no partial file to be loaded next time.
+                if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName)))
+                    File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+                MessageBox.Show("Content could not be downloaded." + (e.Error != null ? "\n" + e.Error.Message : ""), "Download Failed");
+                return;
+            }
             
             swfControl1.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
             pb1.Visibility = Visibility.Hidden;
