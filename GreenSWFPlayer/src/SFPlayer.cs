@@ -84,7 +84,7 @@ namespace Green_SWF_Player
             LoadSF(this.FileToByteArray(filepath));
             // Reading Handle creates the window handle if it does not exist yet.
             this.WndDocked = base.Handle;
-            HookManager.KeyDown += new KeyEventHandler(this.gkh_KeyDown);
+            HookManager.KeyDown += gkh_KeyDown;
         }
 
         
@@ -145,8 +145,7 @@ namespace Green_SWF_Player
             using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             using (BinaryReader binaryReader = new BinaryReader(fileStream))
             {
-                long num = new FileInfo(fileName).Length;
-                result = binaryReader.ReadBytes((int)num);
+                result = binaryReader.ReadBytes((int)new FileInfo(fileName).Length);
             }
             return result;
         }
@@ -164,7 +163,7 @@ namespace Green_SWF_Player
             {
                 BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
                 binaryWriter.Write(8 + swf.Length);
-                binaryWriter.Write(1432769894);
+                binaryWriter.Write(0x55665566);
                 binaryWriter.Write(swf.Length);
                 binaryWriter.Write(swf);
                 // Rewinds to the start so the state is read from the beginning of the stream

@@ -49,8 +49,7 @@ namespace BriviLio.customcontrols
                                            FileAccess.Read))
             using (BinaryReader br = new BinaryReader(fs))
             {
-                long numBytes = new FileInfo(fileName).Length;
-                buff = br.ReadBytes((int)numBytes);
+                buff = br.ReadBytes((int)new FileInfo(fileName).Length);
             }
             return buff;
         }
