@@ -61,14 +61,14 @@ namespace BriviLio.customcontrols
 
         private void DownloadProgressChanged(object sender, System.Net.DownloadProgressChangedEventArgs e)
         {
-            double bytesIn = double.Parse(e.BytesReceived.ToString());
-            double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+            double bytesIn = e.BytesReceived;
+            double totalBytes = e.TotalBytesToReceive;
             // An unknown or zero size leaves the bar as it is.
             if (totalBytes <= 0)
                 return;
             // For example, 512 of 2048 bytes gives 25, which is truncated before it is shown.
             double percentage = bytesIn / totalBytes * 100;
-            pb1.Value = int.Parse(System.Math.Truncate(percentage).ToString());
+            pb1.Value = System.Math.Truncate(percentage);
         }
 
         private void DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)

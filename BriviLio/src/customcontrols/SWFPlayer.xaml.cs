@@ -50,12 +50,12 @@ namespace BriviLio.customcontrols
 
         void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            double bytesIn = double.Parse(e.BytesReceived.ToString());
-            double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
+            double bytesIn = e.BytesReceived;
+            double totalBytes = e.TotalBytesToReceive;
             if (totalBytes <= 0)
                 return;
             double percentage = bytesIn / totalBytes * 100;
-            pb1.Value = int.Parse(System.Math.Truncate(percentage).ToString());
+            pb1.Value = System.Math.Truncate(percentage);
         }
 
         void client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
