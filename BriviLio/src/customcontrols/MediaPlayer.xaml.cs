@@ -26,11 +26,11 @@ namespace BriviLio.customcontrols
 
         string MediaPath;
 
-        int btnvisicnt;
+        int controlsShownTicks;
 
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer hideControlsTimer;
 
-        private System.Windows.Threading.DispatcherTimer timer;
+        private System.Windows.Threading.DispatcherTimer progressTimer;
 
         public event RoutedEventHandler MediaClosed;
 
@@ -49,16 +49,16 @@ namespace BriviLio.customcontrols
             this.InitializeComponent();
             HookManager.KeyDown += new KeyEventHandler(gkh_KeyDown);
 
-            this.timer1 = new System.Windows.Forms.Timer();
-            this.timer1.Enabled = false;
-            this.timer1.Tick += new System.EventHandler(this.Timer1_Tick);
-            timer = new System.Windows.Threading.DispatcherTimer();
-            timer.Interval = TimeSpan.FromSeconds(1);
-            timer.Tick += new EventHandler(timer_Tick);
-            timer.Start();
+            this.hideControlsTimer = new System.Windows.Forms.Timer();
+            this.hideControlsTimer.Enabled = false;
+            this.hideControlsTimer.Tick += new System.EventHandler(this.HideControlsTimer_Tick);
+            progressTimer = new System.Windows.Threading.DispatcherTimer();
+            progressTimer.Interval = TimeSpan.FromSeconds(1);
+            progressTimer.Tick += new EventHandler(ProgressTimer_Tick);
+            progressTimer.Start();
         }
 
-        private void timer_Tick(object sender, EventArgs e)
+        private void ProgressTimer_Tick(object sender, EventArgs e)
         {
             if (mediaElement1.Source != null && mediaElement1.NaturalDuration.HasTimeSpan && !userIsDraggingSlider)
             {
@@ -67,18 +67,18 @@ namespace BriviLio.customcontrols
                 sliProgress.Value = mediaElement1.Position.TotalSeconds;
             }
         }
-        private void Timer1_Tick(object sender, EventArgs e)
+        private void HideControlsTimer_Tick(object sender, EventArgs e)
         {
-            if (this.btnvisicnt >= 5)
+            if (this.controlsShownTicks >= 5)
             {
-                this.btnvisicnt = 0;
-                this.timer1.Enabled = false;
+                this.controlsShownTicks = 0;
+                this.hideControlsTimer.Enabled = false;
                 this.button1.Visibility = Visibility.Hidden;
                 this.playerstatus.Visibility = Visibility.Hidden;
             }
             else
             {
-                this.btnvisicnt++;
+                this.controlsShownTicks++;
             }
         }
 
@@ -256,7 +256,7 @@ namespace BriviLio.customcontrols
             this.mediaElement1.Stop();
             this.mediaElement1.Source = null;
             HookManager.KeyDown -= gkh_KeyDown;
-            timer.Stop();
+            progressTimer.Stop();
             MediaPath = null;
         }
 
@@ -338,8 +338,8 @@ namespace BriviLio.customcontrols
             {
                 this.playerstatus.Visibility = Visibility.Visible;
             }
-            this.btnvisicnt = 0;
-            this.timer1.Enabled = true;
+            this.controlsShownTicks = 0;
+            this.hideControlsTimer.Enabled = true;
         }
 
         #region process bar
