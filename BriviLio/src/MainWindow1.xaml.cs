@@ -108,18 +108,15 @@ namespace BriviLio
 
                 if (NetworkStatus.CheckForInternetConnection())
                 {
-                    BoardList = Settings.Default.BoardList;
-                    BoardList =  JsonConvert.DeserializeObject<List<BoardMaster>>(GetBMSList(Convert.ToString(0)).Result);
+                    BoardList = JsonConvert.DeserializeObject<List<BoardMaster>>(GetBMSList("0").Result);
                     Settings.Default.BoardList = BoardList;
                     Settings.Default.Save();
                     
-                    StandardList = Settings.Default.StandardList;
-                    StandardList = JsonConvert.DeserializeObject<List<StandardMaster>>(GetBMSList(Convert.ToString(1)).Result);
+                    StandardList = JsonConvert.DeserializeObject<List<StandardMaster>>(GetBMSList("1").Result);
                     Settings.Default.StandardList = StandardList;
                     Settings.Default.Save();
                     
-                    SubjectList =Settings.Default.SubjectList;
-                    SubjectList = JsonConvert.DeserializeObject<List<SubjectMaster>>(GetBMSList(Convert.ToString(2)).Result);
+                    SubjectList = JsonConvert.DeserializeObject<List<SubjectMaster>>(GetBMSList("2").Result);
                     Settings.Default.SubjectList = SubjectList;
                     Settings.Default.Save();
                     
@@ -127,7 +124,7 @@ namespace BriviLio
             }
 
             LoadLicense();
-            upw = new UpdaterWindow();
+            updaterWindow = new UpdaterWindow();
 
 
 
@@ -135,19 +132,19 @@ namespace BriviLio
             {
                 if(NetworkStatus.CheckForInternetConnection()) {
 
-                    upwtimer = new System.Windows.Forms.Timer();
-                    upwtimer.Interval = 900;
-                    upwtimer.Tick += Upwtimer_Tick;
+                    updaterTimer = new System.Windows.Forms.Timer();
+                    updaterTimer.Interval = 900;
+                    updaterTimer.Tick += UpdaterTimer_Tick;
 
-                    upwtimer.Enabled = true;
-                    upw.initMonitoring(true);
+                    updaterTimer.Enabled = true;
+                    updaterWindow.initMonitoring(true);
                 }
             }
 
             settingsTab.loadLicenseInfo();
 
             #region"Set logs"
-            DataTable dtlog = helper.GetLICData(string.Format(@"Select * From MediaLog order by CreatedDate DESC"));
+            DataTable dtlog = helper.GetLICData("Select * From MediaLog order by CreatedDate DESC");
 
             int oldstdid = 0;
             string oldstdname = "";
@@ -335,18 +332,18 @@ namespace BriviLio
 
 
 
-        System.Windows.Forms.Timer upwtimer;
-        private UpdaterWindow upw;
-        private void Upwtimer_Tick(object sender, EventArgs e)
+        System.Windows.Forms.Timer updaterTimer;
+        private UpdaterWindow updaterWindow;
+        private void UpdaterTimer_Tick(object sender, EventArgs e)
         {
-            if (upw.IsUpdateAvailable)
+            if (updaterWindow.IsUpdateAvailable)
             {
-                upwtimer.Enabled = false;
-                upw.ShowDialog();
+                updaterTimer.Enabled = false;
+                updaterWindow.ShowDialog();
             }
         }
 
-        private void Upw_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void UpdaterWindow_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
 
@@ -610,9 +607,9 @@ namespace BriviLio
         /// <param name="e"></param>
         private void TopicCards_VideoClick(object sender, RoutedEventArgs e)
         {
-            TopicCards btn = (TopicCards)sender;
-            Button ss = (Button)btn.btnPanel.Children[0];
-            MediaPlayerWindow w = new MediaPlayerWindow( Convert.ToInt32(ss.Tag));
+            TopicCards card = (TopicCards)sender;
+            Button button = (Button)card.btnPanel.Children[0];
+            MediaPlayerWindow w = new MediaPlayerWindow( Convert.ToInt32(button.Tag));
            
             this.Visibility = Visibility.Hidden;
             try {
@@ -624,12 +621,12 @@ namespace BriviLio
 
         private void TopicCards_SWFClick(object sender, RoutedEventArgs e)
         {
-            TopicCards btn = (TopicCards)sender;
-            Button ss = (Button)btn.btnPanel.Children[1];
-            Green_SWF_Player.Player gp = new Player();
-            gp.DataPath = DataPath;
-            gp.LoadContent(Convert.ToString(ss.Tag));
-            gp.ShowDialog();
+            TopicCards card = (TopicCards)sender;
+            Button button = (Button)card.btnPanel.Children[1];
+            Player player = new Player();
+            player.DataPath = DataPath;
+            player.LoadContent(Convert.ToString(button.Tag));
+            player.ShowDialog();
         }
 
         private string checkPath(string _swfpath)
@@ -661,9 +658,9 @@ namespace BriviLio
 
         private void TopicCards_PDFClick(object sender, RoutedEventArgs e)
         {
-            TopicCards btn = (TopicCards)sender;
-            Button ss = (Button)btn.btnPanel.Children[2];
-            System.Diagnostics.Process.Start(checkPath(Convert.ToString(ss.Tag)));
+            TopicCards card = (TopicCards)sender;
+            Button button = (Button)card.btnPanel.Children[2];
+            System.Diagnostics.Process.Start(checkPath(Convert.ToString(button.Tag)));
         }
 
         #endregion
@@ -689,9 +686,6 @@ namespace BriviLio
             ChapterItems.Visibility = Visibility.Hidden;
             TopicItems.Visibility = Visibility.Hidden;
             SettingsItems.Visibility = Visibility.Visible;
-            
-            SettingsItems.Width = SettingsItems.Width;
-            SettingsItems.Height = SettingsItems.Height;
         }
 
 
