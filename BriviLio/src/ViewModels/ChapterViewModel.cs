@@ -90,8 +90,8 @@ namespace BriviLio.ViewModels
                         // the import then writes the fresh rows.
                         if (_dataTable.Rows.Count > 0)
                         {
-                            SQLiteHelper dbHelperSubject = new SQLiteHelper();
-                            dbHelperSubject.runCmd("Delete From ChapterMaster Where SubjectStandardId =" + Convert.ToString(subjectid) + " and chapterid in(select mfchapterid from mediafilemaster where filetype = 4)");
+                            SQLiteHelper dbChapter = new SQLiteHelper();
+                            dbChapter.runCmd("Delete From ChapterMaster Where SubjectStandardId =" + Convert.ToString(subjectid) + " and chapterid in(select mfchapterid from mediafilemaster where filetype = 4)");
                         }
                         ti.ImportSQLiteTable("ChapterMaster", _dataTable);
 
@@ -115,9 +115,9 @@ namespace BriviLio.ViewModels
         /// datakey picks the table. dataid is a subject ID for "Chapter" and a chapter ID for
         /// "Media", as the callers pass.
         /// </summary>
-        async Task<DataTable> GetDataUpdate(String datakey, int subjectid)
+        async Task<DataTable> GetDataUpdate(String datakey, int dataid)
         {
-            String baseAddress = String.Format("https://updates.example/web.ashx?reqt=20&datakey={0}&dataid={1}", datakey, subjectid);
+            String baseAddress = String.Format("https://updates.example/web.ashx?reqt=20&datakey={0}&dataid={1}", datakey, dataid);
             using (HttpClient client = new HttpClient())
             {
                 HttpResponseMessage response = await client.GetAsync(baseAddress);
@@ -129,7 +129,7 @@ namespace BriviLio.ViewModels
             }
         }
 
-        private DataSet DeserailizeByteArrayToDataSet(Byte[] byteArrayData)
+        private DataSet DeserializeByteArrayToDataSet(Byte[] byteArrayData)
         {
             DataSet ds = new DataSet();
             DataTable dt;

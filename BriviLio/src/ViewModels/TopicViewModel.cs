@@ -31,36 +31,36 @@ namespace BriviLio.ViewModels
 
             SQLiteHelper _sqliteHelper = new SQLiteHelper();
             _topics = new ObservableCollection<Model.TopicModel>();
-            DataTable _dtUpdate = _sqliteHelper.GetData("Update TopicMaster set CreatedON = NULL, UpdatedON = NULL");
+            _sqliteHelper.GetData("Update TopicMaster set CreatedON = NULL, UpdatedON = NULL");
             DataTable _dt = _sqliteHelper.GetData("Select * From TopicMaster Where TopicID in(Select MFTopicID From mediafilemaster) and ChapterID = " + Convert.ToString(ChapterID));
             foreach (DataRow _dr in _dt.Rows)
             {
-                Model.TopicModel _t = new Model.TopicModel();
-                _t.TopicID = Convert.ToInt32(_dr["TopicID"]);
-                _t.TopicName = Convert.ToString(_dr["TopicName"]);
-                _t.TopicNumber = "Topic " + Convert.ToString(_dr["TopicNumber"]);
+                Model.TopicModel topic = new Model.TopicModel();
+                topic.TopicID = Convert.ToInt32(_dr["TopicID"]);
+                topic.TopicName = Convert.ToString(_dr["TopicName"]);
+                topic.TopicNumber = "Topic " + Convert.ToString(_dr["TopicNumber"]);
 
                 DataTable _dtMF = _sqliteHelper.GetData("Select * From Mediafilemaster where MFTopicID = " + Convert.ToString(_dr["TopicID"]));
                 foreach (DataRow _drmf in _dtMF.Rows)
                 {
                     if (Convert.ToInt32(_drmf["FileType"]) == 4)
                     {
-                        _t.VideoPath = Convert.ToString(_drmf["MFPath"]);
-                        _t.VButtonVisibility = Visibility.Visible;
+                        topic.VideoPath = Convert.ToString(_drmf["MFPath"]);
+                        topic.VButtonVisibility = Visibility.Visible;
                     }
                     else if (Convert.ToInt32(_drmf["FileType"]) == 2)
                     {
-                        _t.SWFPath = Convert.ToString(_drmf["MFPath"]);
-                        _t.SButtonVisibility = Visibility.Visible;
+                        topic.SWFPath = Convert.ToString(_drmf["MFPath"]);
+                        topic.SButtonVisibility = Visibility.Visible;
                     }
                     else if (Convert.ToInt32(_drmf["FileType"]) == 3)
                     {
-                        _t.PDFPath = Convert.ToString(_drmf["MFPath"]);
-                        _t.PButtonVisibility = Visibility.Visible;
+                        topic.PDFPath = Convert.ToString(_drmf["MFPath"]);
+                        topic.PButtonVisibility = Visibility.Visible;
                     }
                 }
-                _t.TopicBackColor = Color.FromRgb((byte)48, (byte)248, (byte)146);
-                _topics.Add(_t);
+                topic.TopicBackColor = Color.FromRgb(48, 248, 146);
+                _topics.Add(topic);
             }
         }
 
@@ -118,10 +118,10 @@ namespace BriviLio.ViewModels
         {
             _topics = new ObservableCollection<Model.TopicModel>()
             {
-                new Model.TopicModel() { TopicName = "Parmanu Ni Rachna", TopicNumber = "Topic 01", TopicImagePath = "/assets/EC/sub/GUJ/VIGYAN_BLANK.jpg",TopicBackColor=Color.FromRgb((byte)48,(byte)248,(byte)146),
+                new Model.TopicModel() { TopicName = "Parmanu Ni Rachna", TopicNumber = "Topic 01", TopicImagePath = "/assets/EC/sub/GUJ/VIGYAN_BLANK.jpg",TopicBackColor=Color.FromRgb(48, 248, 146),
                                           VideoPath=@"D:\75_612_3660_0_1.mp4", SWFPath=@"", PDFPath=""
                },
-                new Model.TopicModel() { TopicName = "Parmanu Ni Rachna", TopicNumber = "Topic 01", TopicImagePath = "/assets/EC/sub/GUJ/VIGYAN_BLANK.jpg",TopicBackColor=Color.FromRgb((byte)48,(byte)248,(byte)146),
+                new Model.TopicModel() { TopicName = "Parmanu Ni Rachna", TopicNumber = "Topic 01", TopicImagePath = "/assets/EC/sub/GUJ/VIGYAN_BLANK.jpg",TopicBackColor=Color.FromRgb(48, 248, 146),
                                           VideoPath=@"D:\75_612_3660_0_1.mp4", SWFPath=@"", PDFPath=""
                },
             };
