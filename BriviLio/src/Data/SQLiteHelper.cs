@@ -88,7 +88,7 @@ namespace BriviLio.Data
                 SQLiteDataAdapter myAdapter = new SQLiteDataAdapter(myCommand);
                 DataSet myDataSet = new DataSet();
                 myAdapter.Fill(myDataSet);
-                return myDataSet.Tables.Count > 0 ? myDataSet.Tables[0] : null; ;
+                return myDataSet.Tables.Count > 0 ? myDataSet.Tables[0] : null;
             }
             catch (Exception ex)
             {
@@ -111,7 +111,7 @@ namespace BriviLio.Data
                 SQLiteDataAdapter myAdapter = new SQLiteDataAdapter(myCommand);
                 DataSet myDataSet = new DataSet();
                 myAdapter.Fill(myDataSet);
-                return myDataSet.Tables.Count > 0 ? myDataSet.Tables[0] : null; ;
+                return myDataSet.Tables.Count > 0 ? myDataSet.Tables[0] : null;
             }
             catch (Exception ex)
             {

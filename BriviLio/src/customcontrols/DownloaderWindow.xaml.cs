@@ -38,11 +38,11 @@ namespace BriviLio.customcontrols
             if (!System.IO.Directory.Exists(f.DirectoryName))
                 DirectoryCreate(f.DirectoryName, true);
 
-            System.Net.WebClient wb = new System.Net.WebClient();
-            wb.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(DownloadProgressChanged);
-            wb.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(DownloadFileCompleted);
+            System.Net.WebClient client = new System.Net.WebClient();
+            client.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(DownloadProgressChanged);
+            client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(DownloadFileCompleted);
             // The task is not awaited, so the window reacts only through the two handlers above.
-            wb.DownloadFileTaskAsync(new System.Uri(sourcepath), destinationpath);
+            client.DownloadFileTaskAsync(new System.Uri(sourcepath), destinationpath);
         }
 
         private void DirectoryCreate(string destDirName, bool copySubDirs)

@@ -78,10 +78,8 @@ namespace BriviLio.customcontrols
                             DKLic.Add(demoKeyLic);
                             this.errMessage.Text =string.Empty;
                             this.tbRegInfo.Text = "Licence Info";
-                            var textBlock1 = this.tbRegInfo;
-                            textBlock1.Text = textBlock1.Text + "\nInstitute :" + demoKeyLic.InstituteName;
-                            var textBlock2 = this.tbRegInfo;
-                            textBlock2.Text = textBlock2.Text + "\nExpiry Date :" + demoKeyLic.ExpiryDate.ToString();
+                            this.tbRegInfo.Text += "\nInstitute :" + demoKeyLic.InstituteName;
+                            this.tbRegInfo.Text += "\nExpiry Date :" + demoKeyLic.ExpiryDate.ToString();
                             this.tbRegInfo.Text += "\n\nThank you for registering with us. Now you can close this window and start using this application.\nHappy Teaching!!";
                             Settings.Default.DKLic = DKLic;
                             Settings.Default.Save();
