@@ -629,7 +629,7 @@ namespace BriviLio
             player.ShowDialog();
         }
 
-        private string checkPath(string _swfpath)
+        private string checkPath(string _filepath)
         {
             if (string.IsNullOrEmpty(Settings.Default.fPath)) { Settings.Default.fPath = AppDomain.CurrentDomain.BaseDirectory; Settings.Default.Save(); }
             List<string> DataPath = Settings.Default.DataPath;
@@ -638,12 +638,12 @@ namespace BriviLio
                 foreach (string p in DataPath)
                 {
 
-                    if (System.IO.File.Exists(System.IO.Path.Combine(p, _swfpath)))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(p, _filepath)))
                     {
-                        return System.IO.Path.Combine(p, _swfpath);
+                        return System.IO.Path.Combine(p, _filepath);
                     }
                 }
-                return System.IO.Path.Combine(Settings.Default.fPath, _swfpath);
+                return System.IO.Path.Combine(Settings.Default.fPath, _filepath);
 
             }
             else
@@ -652,7 +652,7 @@ namespace BriviLio
                 DataPath.Add(AppDomain.CurrentDomain.BaseDirectory);
                 Settings.Default.DataPath = DataPath;
                 Settings.Default.Save();
-                return System.IO.Path.Combine(Settings.Default.fPath, _swfpath);
+                return System.IO.Path.Combine(Settings.Default.fPath, _filepath);
             }
         }
 

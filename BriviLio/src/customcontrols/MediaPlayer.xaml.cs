@@ -167,9 +167,9 @@ namespace BriviLio.customcontrols
             }
             if (System.IO.File.Exists(MediaPath.Replace("/", "\\")))
             {
-                AES4ALL enc = new AES4ALL();
+                AES4ALL aes = new AES4ALL();
                 string to =Path.GetTempPath()+ Convert.ToString(currentMedia +1)+ ".mp4";
-                enc.DecryptFile(new string[] { MediaPath.Replace("/", "\\") }, new string[] { to });
+                aes.DecryptFile(new string[] { MediaPath.Replace("/", "\\") }, new string[] { to });
                 mediaElement1.Source = new Uri(to);
                 mediaElement1.Play();
                 if (mediaElement1.NaturalDuration.HasTimeSpan)
@@ -317,9 +317,9 @@ namespace BriviLio.customcontrols
                     MediaClosed(this, new RoutedEventArgs());
                 return;
             }
-            AES4ALL enc = new AES4ALL();
+            AES4ALL aes = new AES4ALL();
             string to = Path.GetTempPath() + Convert.ToString(currentMedia + 1) + ".mp4";
-            enc.DecryptFile(new string[] { MediaPath.Replace("/", "\\") }, new string[] { to });
+            aes.DecryptFile(new string[] { MediaPath.Replace("/", "\\") }, new string[] { to });
             mediaElement1.Source = new Uri(to);
             this.mediaElement1.Play();
             this.pb1.Visibility = Visibility.Hidden;

@@ -34,20 +34,20 @@ namespace BriviLio.customcontrols
 
     private void btnBrowse_Click(object sender, RoutedEventArgs e)
     {
-      System.Windows.Forms.FolderBrowserDialog fw = new System.Windows.Forms.FolderBrowserDialog();
-      fw.ShowNewFolderButton = true;
-      fw.ShowDialog();
+      System.Windows.Forms.FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog();
+      folderDialog.ShowNewFolderButton = true;
+      folderDialog.ShowDialog();
       // A new dialog starts with an empty SelectedPath, so empty here means no folder was picked.
-      if (fw.SelectedPath != string.Empty)
+      if (folderDialog.SelectedPath != string.Empty)
       {
-        txtDataPath.Text = fw.SelectedPath;
+        txtDataPath.Text = folderDialog.SelectedPath;
         List<string> lstDataPath = Properties.Settings.Default.DataPath;
         if (lstDataPath == null)
         {
           lstDataPath = new List<string>();
         }
-        lstDataPath.Add(fw.SelectedPath);
-        Properties.Settings.Default.fPath = fw.SelectedPath;
+        lstDataPath.Add(folderDialog.SelectedPath);
+        Properties.Settings.Default.fPath = folderDialog.SelectedPath;
         // Assigned back so a newly created list is stored before Save.
         Properties.Settings.Default.DataPath = lstDataPath;
         Properties.Settings.Default.Save();
